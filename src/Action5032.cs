@@ -39,7 +39,7 @@ namespace SmartCoalApplication.Data.Action
             lists.Add(KernelSizeX);
             OddNumber KernelSizeY = new OddNumber(3, 255)
             {
-                key = "KernelSizeX",
+                key = "KernelSizeY",
                 name = PdnResources.GetString("Menu.radius.text") + "Y",
                 initialValue = 3,
                 value = 3
