@@ -25,6 +25,16 @@ public class AdjustIntentTests
         return image;
     }
 
+    /// <summary>Columns of gray rising by 2 a column from start.</summary>
+    internal static Mat Ramp(int rows, int cols, int start)
+    {
+        Mat image = new Mat(rows, cols, MatType.CV_8UC3);
+        for (int col = 0; col < cols; col++)
+            using (Mat column = image.ColRange(col, col + 1))
+                column.SetTo(Scalar.All(start + 2 * col));
+        return image;
+    }
+
     internal static void AssertNoiseDropsAndStepStays(Mat result)
     {
         Cv2.MeanStdDev(result[new Rect(2, 2, 10, 28)], out _, out Scalar spread);
@@ -87,12 +97,11 @@ public class AdjustIntentTests
     [Fact]
     public void ShadingCorrectionFlattensARampAndKeepsADarkSpot()
     {
-        using Mat src = new Mat(64, 64, MatType.CV_8UC3);
-        for (int col = 0; col < 64; col++)
-            src.ColRange(col, col + 1).SetTo(Scalar.All(80 + 2 * col));
+        using Mat src = Ramp(64, 64, 80);
         src[new Rect(28, 28, 8, 8)].SetTo(Scalar.All(60));
         using Mat result = new Action5014().PerformProcess(src);
-        Cv2.MinMaxLoc(result.Row(5).Reshape(1), out double low, out double high);
+        using Mat row = result.Row(5);
+        Cv2.MinMaxLoc(row.Reshape(1), out double low, out double high);
         Assert.True(high - low < 30, $"row 5 still spans {low}..{high}");
         Assert.True(Pixel(result, 32, 32).Item0 < Pixel(result, 32, 20).Item0 - 50);
     }

@@ -77,9 +77,7 @@ public class SmoothIntentTests
         Assert.InRange(mean.Val1, 127, 129);
         Assert.True(spread.Val1 < 6, "spread " + spread.Val1); // one level: the approximation band keeps a quarter of the noise
 
-        using Mat clean = AdjustIntentTests.Filled(63, 65, new Scalar(40, 90, 160));
-        for (int col = 0; col < 65; col++)
-            clean.ColRange(col, col + 1).SetTo(Scalar.All(40 + 2 * col));
+        using Mat clean = AdjustIntentTests.Ramp(63, 65, 40);
         clean[new Rect(10, 20, 17, 25)].SetTo(new Scalar(250, 10, 100));
         using Mat restored = action.PerformProcess(clean);
         Assert.Equal(clean.Size(), restored.Size());
