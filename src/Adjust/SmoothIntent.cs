@@ -82,7 +82,8 @@ namespace SmartCoalApplication.Adjust
         /// </summary>
         public static Mat WaveletDenoising(Mat src, List<Args> lists)
         {
-            Size window = new Size(lists.Get<OddNumber>("KernelSize").value, lists.Get<OddNumber>("KernelSize").value);
+            int size = lists.Get<OddNumber>("KernelSize").value;
+            Size window = new Size(size, size);
             Mat[] channels = Cv2.Split(src);
             foreach (Mat channel in channels)
             {
