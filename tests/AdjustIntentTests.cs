@@ -10,11 +10,19 @@ public class AdjustIntentTests
 
     private static Vec3b Pixel(Mat image, int row, int col) => image.At<Vec3b>(row, col);
 
+    /// <summary>Gray left in the left half, gray right in the right half.</summary>
+    private static Mat Step(int rows, int cols, int left, int right)
+    {
+        Mat image = Filled(rows, cols, Scalar.All(left));
+        using (Mat half = image[new Rect(cols / 2, 0, cols / 2, rows)])
+            half.SetTo(Scalar.All(right));
+        return image;
+    }
+
     /// <summary>Left half 20, right half 220, each with a ±4 checkerboard of noise.</summary>
     internal static Mat NoisyStep()
     {
-        Mat image = Filled(32, 32, new Scalar(20, 20, 20));
-        image[new Rect(16, 0, 16, 32)].SetTo(new Scalar(220, 220, 220));
+        Mat image = Step(32, 32, 20, 220);
         for (int row = 0; row < 32; row++)
             for (int col = 0; col < 32; col++)
             {
@@ -161,8 +169,7 @@ public class AdjustIntentTests
     {
         Action5021 action = new Action5021();
         action.Lists.Get<IntegerNumber>("Strength").value = 4;
-        using Mat src = Filled(8, 8, new Scalar(100, 100, 100));
-        src[new Rect(4, 0, 4, 8)].SetTo(new Scalar(150, 150, 150));
+        using Mat src = Step(8, 8, 100, 150);
         using Mat result = action.PerformProcess(src);
         Assert.Equal(217, Pixel(result, 4, 4).Item0); // 150 + 4 * (150 - 133.3)
         Assert.Equal(33, Pixel(result, 4, 3).Item0);
@@ -174,8 +181,7 @@ public class AdjustIntentTests
     public void UnsharpMaskOvershootsAtAnEdgeOnlyAboveTheThreshold()
     {
         Action5022 action = new Action5022();
-        using Mat src = Filled(8, 16, new Scalar(100, 100, 100));
-        src[new Rect(8, 0, 8, 8)].SetTo(new Scalar(150, 150, 150));
+        using Mat src = Step(8, 16, 100, 150);
         using (Mat same = action.PerformProcess(src))
             Assert.Equal(0, Cv2.Norm(src, same, NormTypes.INF));
         action.Lists.Get<DecimalNumber>("Radius").value = 2;
