@@ -32,7 +32,7 @@ namespace SmartCoalApplication.Data.Action
             OpenImage = "current";
             // Reference colour used by mode "3". It starts as white, so an untouched pick means no
             // colour shift from this source.
-            ColorNumber colorNumberWbOne = new ColorNumber
+            ColorNumber colorNumberOriginal = new ColorNumber
             {
                 key = "imageColor",
                 name = PdnResources.GetString("Menu.ImageProcessing.adjust.Theoriginalcolor.text"),
@@ -41,7 +41,7 @@ namespace SmartCoalApplication.Data.Action
             };
             // Picked colour used by mode "2". It also defaults to white, matching the initial
             // value of the other colour.
-            ColorNumber colorNumberWbTwo = new ColorNumber
+            ColorNumber colorNumberPicked = new ColorNumber
             {
                 key = "phaseColor",
                 name = PdnResources.GetString("Menu.ImageProcessing.adjust.Colorpicking.text"),
@@ -53,8 +53,8 @@ namespace SmartCoalApplication.Data.Action
             ChoiseArray choicewb = new ChoiseArray("objectSelect", PdnResources.GetString("Menu.ImageProcessing.adjust.pattern.text"), new BooleanObject[]
             {
                 new BooleanObject("1",PdnResources.GetString("Menu.automoshi.Text"),null),
-                new BooleanObject("2",PdnResources.GetString("Menu.ImageProcessing.adjust.Colorpicking.text"),new Args[] { colorNumberWbTwo }),
-                new BooleanObject("3",PdnResources.GetString("Menu.ImageProcessing.adjust.Theoriginalcolor.text"),new Args[] { colorNumberWbOne }),
+                new BooleanObject("2",PdnResources.GetString("Menu.ImageProcessing.adjust.Colorpicking.text"),new Args[] { colorNumberPicked }),
+                new BooleanObject("3",PdnResources.GetString("Menu.ImageProcessing.adjust.Theoriginalcolor.text"),new Args[] { colorNumberOriginal }),
             })
             {
                 // Defaults to the first option, automatic mode, both on first open and on reset.
